@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 public class Loading : MonoBehaviour {
 
     /// <summary>
-    /// menu_to_gamePlay loads "Game_Play" asynchronously and shows real progress; every other type
+    /// splash_to_gamePlay loads "Game_Play" asynchronously and shows real progress; every other type
     /// runs a timed fill instead.
     /// </summary>
     public Loading_type loadingType;
@@ -17,7 +17,7 @@ public class Loading : MonoBehaviour {
     float progressUpdateValue;
     void OnEnable()
     {
-        if (loadingType == Loading_type.menu_to_gamePlay)
+        if (loadingType == Loading_type.splash_to_gamePlay)
         {
             StartCoroutine(changeScene());
         }
@@ -86,7 +86,7 @@ public class Loading : MonoBehaviour {
 
     void Update ()
 	{
-        if (loadingType == Loading_type.menu_to_gamePlay)
+        if (loadingType == Loading_type.splash_to_gamePlay)
         {
             // Eases toward the real progress by 0.5 × deltaTime of the remaining gap each frame;
             // at 60 fps that is about 0.8%, so the bar lags behind actual loading.

@@ -1,0 +1,5 @@
+public enum ShowDemoAnimation
+{
+	yes,
+	no
+}
