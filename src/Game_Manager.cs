@@ -1096,10 +1096,7 @@ public class Game_Manager : MonoBehaviour
 
 			TimeSpan span = DateTime.Now - oldDate;
 			TimeSpan diffSpan = TimeSpan.FromSeconds(RewardAfter_inSeconds) - span;
-			// TimeSpan.Seconds is only the seconds component (0 to 59, or -59 to 0), not the
-			// total, so a span of exactly -2 minutes reads as 0 here and the button stays locked
-			// until the seconds part turns negative.
-			if (diffSpan.Seconds < 0 || isFirstTime)
+			if (diffSpan.TotalSeconds < 0 || isFirstTime)
 			{
 				UI_Manager.instance.shareBtn.interactable = true;
 				UI_Manager.instance.shareBtn.transform.GetChild(0).GetComponent<Text>().text = "SHARE";
@@ -1111,14 +1108,12 @@ public class Game_Manager : MonoBehaviour
 				UI_Manager.instance.shareBtn.interactable = false;
 
 				// The remaining time is formatted as a TimeSpan string; a negative span contains
-				// "-" and leaves the old label in place. The cut at the last "." drops the
+				// "-" and leaves the old label in place. The cut at the "." drops the
 				// fractional seconds, e.g. "00:04:12.3456789" becomes "00:04:12".
 				string strTEmp = (TimeSpan.FromSeconds(RewardAfter_inSeconds) - span).ToString();
 				if (!strTEmp.Contains("-"))
 				{
-					// LastIndexOf returns -1 when there is no "." (a whole-second span), and
-					// Substring(0, -1) then throws.
-					UI_Manager.instance.shareBtn.transform.GetChild(0).GetComponent<Text>().text = strTEmp.Substring(0, strTEmp.LastIndexOf("."));
+					UI_Manager.instance.shareBtn.transform.GetChild(0).GetComponent<Text>().text = strTEmp.Split('.')[0];
 				}
 			}
 		}

@@ -1383,11 +1383,10 @@ public class UI_Manager : MonoBehaviour {
 			}
 			yield return new WaitForSeconds (0.000001f);
 		}
-		// Here the displayed total grows by the running totalDone rather than by 10, so the text
-		// can end above noOfCoin. The credited amount below still uses noOfCoin.
+		// The remainder is counted up in tens; the credited amount below uses noOfCoin.
 		for (int i = 0; i < reminder/10; i++) {			
 			totalDone += 10;
-			totalCoins += totalDone;
+			totalCoins += 10;
 			text.text = totalCoins.ToString ();
 			isSound = !isSound;
 			if(isSound)
