@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float deltaTime, smoothDeltaTime, time, timeScale = 1;
+		public static float deltaTime, smoothDeltaTime, timeScale = 1;
 	}
 
 	/// <summary>
@@ -131,16 +131,15 @@ namespace UnityEngine
 	{
 		public Vector3 velocity, angularVelocity;
 		public RigidbodyConstraints constraints;
-		public float mass = 1;
 
 		public void AddForce(Vector3 force)
 		{
-			velocity += force * (Time.deltaTime / mass);
+			velocity += force * Time.deltaTime;
 		}
 
 		public void AddTorque(Vector3 torque)
 		{
-			angularVelocity += torque * (Time.deltaTime / mass);
+			angularVelocity += torque * Time.deltaTime;
 		}
 	}
 

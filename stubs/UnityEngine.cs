@@ -390,7 +390,6 @@ namespace UnityEngine
 		}
 
 		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return localRotation * Vector3.forward; } }
 
@@ -520,7 +519,6 @@ namespace UnityEngine
 			frame++;
 			inFrame = true;
 			Time.deltaTime = Time.smoothDeltaTime = Time.timeScale / 30f;
-			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour mb in running())
 			{
 				if (!mb.started && mb.isOn)

@@ -1,6 +1,7 @@
 // What every test starts from: the game as a new run of the program has it, the Game_Play scene loaded from the
 // Ads_Initialization scene by example's scene code, with saved progress in a file of the test's own.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using GoogleMobileAds.Api;
@@ -14,6 +15,7 @@ using Xunit;
 
 public abstract class Play : IDisposable
 {
+	static Dictionary<FieldInfo, object> firstValues;
 	readonly string prefs = Path.GetTempFileName();
 	readonly StringWriter output = new StringWriter();
 
@@ -33,20 +35,25 @@ public abstract class Play : IDisposable
 		{
 			UnityEngine.Object.Destroy(go);
 		}
-		foreach (Type type in typeof(Game_Manager).Assembly.GetTypes())
+		if (firstValues == null)
 		{
-			if (!type.Name.StartsWith("<") && !type.ContainsGenericParameters)
+			firstValues = new Dictionary<FieldInfo, object>();
+			foreach (Type type in typeof(Game_Manager).Assembly.GetTypes())
 			{
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				{
-					if (!f.IsLiteral && !f.IsInitOnly)
+					if (!f.IsLiteral && !f.IsInitOnly && !type.ContainsGenericParameters)
 					{
-						f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+						firstValues[f] = f.GetValue(null);
 					}
 				}
-				type.TypeInitializer?.Invoke(null, null);
 			}
 		}
+		foreach (var first in firstValues)
+		{
+			first.Key.SetValue(null, first.Value);
+		}
+		Application.identifier = "com.example.flightgame";
 		Time.timeScale = 1;
 		TiltInput.isReadyForLevel1 = false;
 		MobileAds.fill = true;
