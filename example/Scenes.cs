@@ -315,14 +315,16 @@ public static class Scenes
 			trigger.noOfTriggers = i;
 			trigger.slope_Lvl2 = slope;
 		}
-		var balloon = item("balloon", first);
+		// The balloon's star counts from level 2 on, so it and the tornado fly in level 3, which any plane may fly.
+		var third = levels.transform.GetChild(3).gameObject;
+		var balloon = item("balloon", third);
 		balloon.transform.localScale = new Vector3(3000, 3000, 3000);
 		var airBaloon = make("airBaloon", balloon);
 		airBaloon.tag = "airBaloon";
 		airBaloon.AddComponent<MeshRenderer>();
 		airBaloon.AddComponent<CapsuleCollider>();
 		airBaloon.AddComponent<helping_function_myScript>();
-		var tornado = item("tornado", first);
+		var tornado = item("tornado", third);
 		tornado.AddComponent<BoxCollider>();
 		tornado.AddComponent<helping_function_myScript>();
 

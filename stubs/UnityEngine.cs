@@ -620,13 +620,16 @@ namespace UnityEngine
 		static void trigger(GameObject trigger, GameObject other, string name)
 		{
 			Collider own = trigger.GetComponent<Collider>(), theirs = other.GetComponent<Collider>();
-			if (own != null && own.enabled && theirs != null && theirs.enabled && trigger.activeInHierarchy && other.activeInHierarchy)
+			if (Time.timeScale > 0 && own != null && own.enabled && theirs != null && theirs.enabled && trigger.activeInHierarchy && other.activeInHierarchy)
 			{
 				message(trigger, name, theirs);
 				message(other, name, own);
 			}
 		}
 
+		/// <summary>
+		/// Physics sends nothing while time stands still (Time.timeScale 0).
+		/// </summary>
 		public static void Enter(GameObject trigger, GameObject other)
 		{
 			Engine.trigger(trigger, other, "OnTriggerEnter");
@@ -639,7 +642,7 @@ namespace UnityEngine
 
 		public static void Hit(GameObject obj, GameObject other)
 		{
-			if (obj.activeInHierarchy && other.activeInHierarchy)
+			if (Time.timeScale > 0 && obj.activeInHierarchy && other.activeInHierarchy)
 			{
 				message(obj, "OnCollisionEnter", new Collision { gameObject = other });
 				message(other, "OnCollisionEnter", new Collision { gameObject = obj });
