@@ -110,10 +110,15 @@ public class FlightTests : Play
 	}
 
 	[Fact]
-	public void walls_wrap_the_plane_the_tornado_pushes_it_and_the_balloon_is_collected()
+	public void radar_points_to_the_finish_walls_wrap_the_plane_the_tornado_pushes_it_and_the_balloon_is_collected()
 	{
 		PlayerPrefs.SetInt("UnlockLevel", 3);
 		level(3);
+		Transform arrow = ui.GamePlay_panel.transform.Find("DirectionMeter");
+		Assert.InRange(arrow.localEulerAngles.z, 0, 5);
+		plane.transform.localEulerAngles = new Vector3(0, 90, 0);
+		wait(0.1f);
+		Assert.InRange(arrow.localEulerAngles.z, 85, 95);
 		var at = plane.transform;
 		foreach (var (wall, dx, dy, dz) in new[] { ("Front", -200, 0, 0), ("Back", 200, 0, 0), ("Left", 0, 0, -200), ("Right", 0, 0, 200), ("Up", 0, -200, 0), ("Down", 0, 200, 0) })
 		{
@@ -268,6 +273,7 @@ public class FlightTests : Play
 		wait(0.5f);
 		Assert.True(ui.Pause_panel.activeSelf);
 		Assert.Equal(0, Time.timeScale);
+		Assert.True(get<Sound_Manager>().music_source.mute);
 		Assert.DoesNotContain("ad: interstitial", printed());
 		ui.restartBtnClicked_pause();
 		Assert.False(ui.Pause_panel.activeSelf);
@@ -276,8 +282,10 @@ public class FlightTests : Play
 		ui.pauseBtnClicked_gamePlay();
 		wait(0.5f);
 		Assert.DoesNotContain("ad: interstitial", printed());
+		Assert.True(get<Sound_Manager>().music_source.mute);
 		ui.resumeBtnClicked_pause();
 		Assert.True(ui.GamePlay_panel.activeSelf);
+		Assert.False(get<Sound_Manager>().music_source.mute);
 		Assert.Equal(1, Time.timeScale);
 		ui.pauseBtnClicked_gamePlay();
 		wait(0.5f);

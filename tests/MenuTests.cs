@@ -256,7 +256,9 @@ public class MenuTests : Play
 		Assert.True(ui.target_panel.activeSelf);
 		Assert.Equal("Fly to the airship 3 and land in it.", ui.targetText_targetPanel.text);
 		Assert.Equal(0, Time.timeScale);
-		Assert.Contains("analytics: level_start_VC_1 level_index=3", printed());
+		string s = printed();
+		Assert.Contains("analytics: level_start_VC_1 level_index=3", s);
+		Assert.Contains("sound: gamePlay_music", s);
 	}
 
 	[Fact]

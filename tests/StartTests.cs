@@ -18,5 +18,6 @@ public class StartTests : Play
 		Assert.True(ui.Menu_panel.activeSelf);
 		Assert.Equal("120", ui.coinText[0].text);
 		Assert.Equal("4", ui.starText[0].text);
+		Assert.Contains("sound: menu_music", printed());
 	}
 }
