@@ -17,7 +17,7 @@ public static class Scenes
 		Engine.scenes["Game_Play"] = gamePlay;
 	}
 
-	public static GameObject make(string name, GameObject parent = null, bool active = true)
+	static GameObject make(string name, GameObject parent = null, bool active = true)
 	{
 		var go = new GameObject(name);
 		if (parent != null)
@@ -28,7 +28,7 @@ public static class Scenes
 		return go;
 	}
 
-	public static Text text(string name, GameObject parent, string s = "", bool active = true)
+	static Text text(string name, GameObject parent, string s = "", bool active = true)
 	{
 		var t = make(name, parent, active).AddComponent<Text>();
 		t.text = s;

@@ -300,11 +300,10 @@ namespace UnityEngine
 		internal string method;
 		internal float wait;
 		internal int frame;
-		internal bool done;
 
 		internal void step()
 		{
-			done = !routine.MoveNext();
+			bool done = !routine.MoveNext();
 			wait = routine.Current is WaitForSeconds w ? w.seconds : 0;
 			if (done)
 			{
