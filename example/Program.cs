@@ -161,7 +161,8 @@ public static class Commands
 		}
 	}
 
-	// The screen: the canvas's active objects with their text, slider value or fill (and tint); then the level and the plane.
+	// The screen: the canvas's active objects with their text, slider value or fill (and tint), a mesh effect's colours
+	// and a locked button's mark; then the level and the plane.
 	static void show()
 	{
 		var roots = Engine.objects.Where(o => o.transform.parent == null && o.activeInHierarchy).ToList();
@@ -185,6 +186,13 @@ public static class Commands
 		return c.Equals(Color.green) ? " green" : c.Equals(Color.yellow) ? " yellow" : c.a < 0.5f ? " faded" : "";
 	}
 
+	// A graphic with a mesh effect: the colours it was last drawn in, at its bottom and its top.
+	static string drawn(Graphic graphic)
+	{
+		var low = graphic.vertices.OrderBy(v => v.position.y).Select(v => v.color.r + "," + v.color.g + "," + v.color.b).ToList();
+		return graphic.GetComponent<BaseMeshEffect>() != null && low.Count > 0 ? " (bottom " + low.First() + " top " + low.Last() + ")" : "";
+	}
+
 	// One line an object, indented by depth; a run of alike siblings (the level path's dots) prints once with its count.
 	static string render(Transform t, int depth)
 	{
@@ -196,7 +204,8 @@ public static class Commands
 		string value = go.GetComponent<Text>() is Text text ? ": " + text.text
 			: go.GetComponent<Slider>() is Slider slider ? FormattableString.Invariant($" = {slider.value:0.##}")
 			: go.GetComponent<Image>() is Image image ? FormattableString.Invariant($" fill {image.fillAmount:0.##}") + tint(image.color) : "";
-		string lines = new string(' ', 2 * depth) + go.name + value + "\n";
+		string marks = (go.GetComponent<Graphic>() is Graphic graphic ? drawn(graphic) : "") + (go.GetComponent<Button>() is Button button && !button.interactable ? " locked" : "");
+		string lines = new string(' ', 2 * depth) + go.name + value + marks + "\n";
 		var children = Enumerable.Range(0, t.childCount).Select(i => render(t.GetChild(i), depth + 1)).Where(s => s != "").ToList();
 		for (int i = 0, n; i < children.Count; i += n)
 		{

@@ -1,6 +1,8 @@
 // Stand-in for Unity's UI (UnityEngine.UI) and its event-system base (UnityEngine.EventSystems): the controls'
-// values as the game sets and reads them, and a graphic's mesh as a list of vertices for mesh effects.
+// values as the game sets and reads them, and a graphic's mesh, drawn each frame as one quad and passed to its
+// mesh effects.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.EventSystems
 {
@@ -18,6 +20,21 @@ namespace UnityEngine.UI
 	public class Graphic : EventSystems.UIBehaviour
 	{
 		public Color color = Color.white;
+		public List<UIVertex> vertices = new List<UIVertex>();
+
+		/// <summary>
+		/// Draws it as Unity does at the end of a frame: one quad in its colour over a rect of Unity's default
+		/// size, 100 by 100 about its pivot, passed through the mesh effects on its object.
+		/// </summary>
+		internal void draw()
+		{
+			vertices = new[] { new Vector3(-50, -50, 0), new Vector3(-50, 50, 0), new Vector3(50, 50, 0), new Vector3(50, -50, 0) }
+				.Select(p => new UIVertex { position = p, color = color }).ToList();
+			foreach (BaseMeshEffect effect in gameObject.components.OfType<BaseMeshEffect>())
+			{
+				effect.ModifyMesh(new VertexHelper(vertices));
+			}
+		}
 	}
 
 	public class Text : Graphic

@@ -511,7 +511,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame of 1/30 s: Start, bodies moved by their velocity, Update, Invokes, coroutines, LateUpdate.
+		/// One frame of 1/30 s: Start, bodies moved by their velocity, Update, Invokes, coroutines, LateUpdate, the UI drawn.
 		/// </summary>
 		public static void Frame()
 		{
@@ -563,6 +563,10 @@ namespace UnityEngine
 				{
 					send(mb, "LateUpdate");
 				}
+			}
+			foreach (UI.Graphic graphic in running().OfType<UI.Graphic>())
+			{
+				graphic.draw();
 			}
 			if (loading != null && !loading.isDone)
 			{

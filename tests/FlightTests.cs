@@ -325,13 +325,17 @@ public class FlightTests : Play
 	}
 
 	[Fact]
-	public void title_gradient_blends_from_bottom_to_top_colour_by_height()
+	public void title_is_drawn_blending_from_the_gradients_bottom_to_top_colour()
 	{
-		var vertices = new[] { 0, 0, 40, 40, 10 }.Select(y => new UIVertex { position = new Vector3(0, y, 0) }).ToList();
-		get<Gradient>().ModifyMesh(new VertexHelper(vertices));
-		Assert.Equal(new byte[] { 0, 0, 255, 255, 63 }, vertices.Select(v => v.color.r).ToArray());
-		Assert.Equal(new byte[] { 0, 0, 255, 255, 63 }, vertices.Select(v => v.color.g).ToArray());
+		wait(0.1f);
+		var vertices = get<Gradient>().GetComponent<Text>().vertices;
+		Assert.Equal(new float[] { -50, 50, 50, -50 }, vertices.Select(v => v.position.y).ToArray());
+		Assert.Equal(new byte[] { 0, 255, 255, 0 }, vertices.Select(v => v.color.r).ToArray());
+		Assert.Equal(new byte[] { 0, 255, 255, 0 }, vertices.Select(v => v.color.g).ToArray());
 		Assert.All(vertices, v => Assert.Equal(255, v.color.a));
+		printed();
+		run("show");
+		Assert.Contains("title: SKY PILOT (bottom 0,0,0 top 255,255,255)\n", printed());
 	}
 
 	[Fact]

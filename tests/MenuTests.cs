@@ -79,7 +79,8 @@ public class MenuTests : Play
 		Assert.Contains("share: " + store + "\n", printed());
 		wait(0.1f);
 		Assert.Matches(@"^00:04:[0-5]\d$", shareLabel.text);
-		Assert.False(ui.shareBtn.interactable);
+		run("show");
+		Assert.Matches(@"\n    shareBtn locked\n      Text: 00:04:[0-5]\d\n", printed());
 		ui.inAppBtnClicked();
 		ui.inAppBtnClicked_inApp(1);
 		Assert.Contains("share: " + store + "\n", printed());
