@@ -189,8 +189,8 @@ public static class Commands
 	// A graphic with a mesh effect: the colours it was last drawn in, at its bottom and its top.
 	static string drawn(Graphic graphic)
 	{
-		var low = graphic.vertices.OrderBy(v => v.position.y).Select(v => v.color.r + "," + v.color.g + "," + v.color.b).ToList();
-		return graphic.GetComponent<BaseMeshEffect>() != null && low.Count > 0 ? " (bottom " + low.First() + " top " + low.Last() + ")" : "";
+		var colours = graphic.vertices.OrderBy(v => v.position.y).Select(v => v.color.r + "," + v.color.g + "," + v.color.b).ToList();
+		return graphic.GetComponent<BaseMeshEffect>() != null && colours.Count > 0 ? " (bottom " + colours.First() + " top " + colours.Last() + ")" : "";
 	}
 
 	// One line an object, indented by depth; a run of alike siblings (the level path's dots) prints once with its count.
