@@ -298,6 +298,8 @@ public class Game_Manager : MonoBehaviour
 		enableGamePlayCamera();
 		gamePlay_active_plane.GetComponent<UnityStandardAssets.Vehicles.Aeroplane.AeroplaneController>().reset();
 
+		AirParticles = null;
+		BoosterParticles = null;
 		if (gamePlay_active_plane.transform.Find("nitrousSpeedParticle") != null)
 		{
 			AirParticles = gamePlay_active_plane.transform.Find("nitrousSpeedParticle").GetComponent<ParticleSystem>();
@@ -897,10 +899,11 @@ public class Game_Manager : MonoBehaviour
 		{
 			var particleVelocity = AirParticles.emission;
 			particleVelocity.rateOverTimeMultiplier = 0;
-			// BoosterParticles is read here whenever AirParticles exists, without its own null
-			// check.
-			particleVelocity = BoosterParticles.emission;
-			particleVelocity.rateOverTimeMultiplier = 0;
+			if (BoosterParticles != null)
+			{
+				particleVelocity = BoosterParticles.emission;
+				particleVelocity.rateOverTimeMultiplier = 0;
+			}
 		}
 
 	}

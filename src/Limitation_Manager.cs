@@ -28,28 +28,28 @@ public class Limitation_Manager : MonoBehaviour {
                 // constraints the plane had before entering are cleared.
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 myPlayer.localPosition = new Vector3(myPlayer.localPosition.x - 200, myPlayer.localPosition.y, myPlayer.localPosition.z);
-                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localRotation.x, 270, myPlayer.localRotation.z));
+                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localEulerAngles.x, 270, myPlayer.localEulerAngles.z));
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
             }
             else if (mySide == side.Back)
             {
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 myPlayer.localPosition = new Vector3(myPlayer.localPosition.x + 200, myPlayer.localPosition.y, myPlayer.localPosition.z);
-                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localRotation.x, 90, myPlayer.localRotation.z ));
+                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localEulerAngles.x, 90, myPlayer.localEulerAngles.z ));
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
             }
             else if (mySide == side.Left)
             {
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 myPlayer.localPosition = new Vector3(myPlayer.localPosition.x, myPlayer.localPosition.y, myPlayer.localPosition.z - 200);
-                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localRotation.x, 180, myPlayer.localRotation.z));
+                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localEulerAngles.x, 180, myPlayer.localEulerAngles.z));
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
             }
             else if (mySide == side.Right)
             {
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 myPlayer.localPosition = new Vector3(myPlayer.localPosition.x, myPlayer.localPosition.y, myPlayer.localPosition.z + 200);
-                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localRotation.x, 0, myPlayer.localRotation.z));
+                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localEulerAngles.x, 0, myPlayer.localEulerAngles.z));
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 
             }
@@ -58,14 +58,14 @@ public class Limitation_Manager : MonoBehaviour {
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 // Up shifts the plane down 200 and Down shifts it up 200; neither sets a new yaw.
                 myPlayer.localPosition = new Vector3(myPlayer.localPosition.x, myPlayer.localPosition.y - 200, myPlayer.localPosition.z);
-                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localRotation.x, myPlayer.localRotation.y, myPlayer.localRotation.z));
+                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localEulerAngles.x, myPlayer.localEulerAngles.y, myPlayer.localEulerAngles.z));
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
             }
             else if (mySide == side.Down)
             {
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 myPlayer.localPosition = new Vector3(myPlayer.localPosition.x, myPlayer.localPosition.y + 200, myPlayer.localPosition.z);
-                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localRotation.x, myPlayer.localRotation.y, myPlayer.localRotation.z));
+                myPlayer.localRotation = Quaternion.Euler(new Vector3(myPlayer.localEulerAngles.x, myPlayer.localEulerAngles.y, myPlayer.localEulerAngles.z));
                 myPlayer.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
             }
         }

@@ -30,6 +30,12 @@ public class Typetext : MonoBehaviour
         isTypingSound = true;
     }
 
+    // Puts the whole message back, so typing starts over from it when the label is enabled again.
+    void OnDisable()
+    {
+        textComp.text = message;
+    }
+
     IEnumerator TypeText()
     {
         // Waits half a second before the first letter appears.

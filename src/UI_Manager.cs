@@ -632,6 +632,9 @@ public class UI_Manager : MonoBehaviour {
 	IEnumerator pauseAd_delay()
 	{
 		yield return new WaitForSeconds(0.25f);
+		// A resume, restart or leave within the delay has already closed the pause panel.
+		if (!Pause_panel.activeSelf)
+			yield break;
 		Time.timeScale = 0;
 		_ads_manager.Instance._show_admob_Banner_Smart (AdPosition.Top);
 		isPauseConsective2Time++;

@@ -101,6 +101,8 @@ public class FlightTests : Play
 		wait(0.7f);
 		Assert.StartsWith("Fo", text("msgTxt"));
 		Assert.NotEqual("Follow Checkpoints.", text("msgTxt"));
+		ui.msgTriggerObj.SetActive(false);
+		ui.msgTriggerObj.SetActive(true);
 		wait(2);
 		Assert.Equal("Follow Checkpoints.", text("msgTxt"));
 		Assert.Contains("sound: typing", printed());
@@ -120,11 +122,13 @@ public class FlightTests : Play
 		wait(0.1f);
 		Assert.InRange(arrow.localEulerAngles.z, 85, 95);
 		var at = plane.transform;
-		foreach (var (wall, dx, dy, dz) in new[] { ("Front", -200, 0, 0), ("Back", 200, 0, 0), ("Left", 0, 0, -200), ("Right", 0, 0, 200), ("Up", 0, -200, 0), ("Down", 0, 200, 0) })
+		at.localEulerAngles = new Vector3(10, 90, 20);
+		foreach (var (wall, dx, dy, dz, yaw) in new[] { ("Front", -200, 0, 0, 270), ("Back", 200, 0, 0, 90), ("Left", 0, 0, -200, 180), ("Right", 0, 0, 200, 0), ("Up", 0, -200, 0, 0), ("Down", 0, 200, 0, 0) })
 		{
 			Vector3 before = at.position;
 			run("enter wall_" + wall);
 			Assert.Equal(before + new Vector3(dx, dy, dz), at.position);
+			Assert.True(Vector3.Distance(new Vector3(10, yaw, 20), at.localEulerAngles) < 0.01f, wall + " turned the plane to " + at.localEulerAngles);
 		}
 		var body = plane.GetComponent<Rigidbody>();
 		Vector3 v = body.velocity;
@@ -286,6 +290,10 @@ public class FlightTests : Play
 		ui.resumeBtnClicked_pause();
 		Assert.True(ui.GamePlay_panel.activeSelf);
 		Assert.False(get<Sound_Manager>().music_source.mute);
+		Assert.Equal(1, Time.timeScale);
+		ui.pauseBtnClicked_gamePlay();
+		ui.resumeBtnClicked_pause();
+		wait(0.5f);
 		Assert.Equal(1, Time.timeScale);
 		ui.pauseBtnClicked_gamePlay();
 		wait(0.5f);

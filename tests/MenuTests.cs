@@ -223,6 +223,8 @@ public class MenuTests : Play
 		PlayerPrefs.SetInt("UnlockLevel", 2);
 		PlayerPrefs.SetInt("Plane_1_isLock", 0);
 		start();
+		// A8 has the nitrous particles but no turbo effect.
+		UnityEngine.Object.Destroy(gm.gamePlayAeroplaneParent.transform.GetChild(1).Find("TurboEffect").gameObject);
 		open_level_selection();
 		ui.startBtnClicked_levelSelection();
 		Assert.True(ui.changeSpecificAeroPlane.activeSelf);
