@@ -667,10 +667,8 @@ public class Game_Manager : MonoBehaviour
 			adding = 1;
 			multiplying = noOfCoin;
 		}
-		int totalDone = 0;
 		for (int i = 0; i < adding; i++)
 		{
-			totalDone += multiplying;
 			set_coin(get_coin() + multiplying);
 			UI_Manager.instance.update_all_coin_txt();
 			Sound_Manager.instance.play_coinADD_Sound();
@@ -680,7 +678,6 @@ public class Game_Manager : MonoBehaviour
 		}
 		for (int i = 0; i < reminder; i++)
 		{
-			totalDone += 1;
 			set_coin(get_coin() + 1);
 			UI_Manager.instance.update_all_coin_txt();
 			Sound_Manager.instance.play_coinADD_Sound();
@@ -714,17 +711,14 @@ public class Game_Manager : MonoBehaviour
 			adding = 1;
 			multiplying = noOfCoin;
 		}
-		int totalDone = 0;
 		for (int i = 0; i < adding; i++)
 		{
-			totalDone += multiplying;
 			set_coin(get_coin() + multiplying);
 			UI_Manager.instance.update_all_coin_txt();
 			yield return new WaitForSeconds(0.000001f);
 		}
 		for (int i = 0; i < reminder; i++)
 		{
-			totalDone += 1;
 			set_coin(get_coin() + 1);
 			UI_Manager.instance.update_all_coin_txt();
 			yield return new WaitForSeconds(0.000001f);
@@ -791,11 +785,9 @@ public class Game_Manager : MonoBehaviour
 			adding = 1;
 			multiplying = noOfCoin;
 		}
-		int totalDone = 0;
 		bool isSound = true;
 		for (int i = 0; i < multiplying; i++)
 		{
-			totalDone -= adding;
 			set_coin(get_coin() - adding);
 			UI_Manager.instance.update_all_coin_txt();
 			isSound = !isSound;
@@ -807,7 +799,6 @@ public class Game_Manager : MonoBehaviour
 		}
 		for (int i = 0; i < reminder; i++)
 		{
-			totalDone -= 1;
 			set_coin(get_coin() - 1);
 			UI_Manager.instance.update_all_coin_txt();
 			isSound = !isSound;
@@ -1086,7 +1077,6 @@ public class Game_Manager : MonoBehaviour
 			String currentDate = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
 			if (!PlayerPrefs.HasKey("shareTime"))
 			{
-				currentDate = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
 				PlayerPrefs.SetString("shareTime", currentDate);
 				isFirstTime = true;
 			}
@@ -1123,7 +1113,6 @@ public class Game_Manager : MonoBehaviour
 		else
 		{
 			String currentDate = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
-			currentDate = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
 			PlayerPrefs.SetString("shareTime", currentDate);
 			isSharable = false;
 		}

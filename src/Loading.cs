@@ -63,7 +63,7 @@ public class Loading : MonoBehaviour {
     IEnumerator changeScene()
     {
         slider.value = 0;
-        loadingTxt.text = "Loading... ( 0%" + ")";
+        loadingTxt.text = "Loading... ( 0% )";
         progressUpdateValue = 0;
 
         yield return new WaitForSeconds(0.2f);

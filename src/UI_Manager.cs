@@ -397,7 +397,7 @@ public class UI_Manager : MonoBehaviour {
 		blackImg.gameObject.SetActive (false);
 	}
 
-	private System.Collections.IEnumerator myCoroutine;
+	private IEnumerator myCoroutine;
 	private int isPauseConsective2Time;
 	private int isFailConsective3Time;
 	/// <summary>
@@ -968,8 +968,6 @@ public class UI_Manager : MonoBehaviour {
 	public void show_garaj_panel()
 	{
 		Garaj_panel.SetActive (true);
-		Transform t=garajPlaneParent.GetChild(Game_Manager.instance.aeroplaneIndex);
-
 	}
 	public void hide_garaj_panel()
 	{
@@ -1372,10 +1370,8 @@ public class UI_Manager : MonoBehaviour {
 			multiplying = noOfCoin;
 		}
 
-		int totalDone = 0;
 		bool isSound = true;
 		for (int i = 0; i < adding; i++) {			
-			totalDone += multiplying;
 			totalCoins += multiplying;
 			text.text = totalCoins.ToString ();
 			// The sound toggles each step, so the coin sound plays on every second increment.
@@ -1388,7 +1384,6 @@ public class UI_Manager : MonoBehaviour {
 		}
 		// The remainder is counted up in tens; the credited amount below uses noOfCoin.
 		for (int i = 0; i < reminder/10; i++) {			
-			totalDone += 10;
 			totalCoins += 10;
 			text.text = totalCoins.ToString ();
 			isSound = !isSound;
