@@ -63,25 +63,25 @@ public class TutorialTriggers : MonoBehaviour
             }
             else if (noOfTriggers == 6)
             {
-                GameObject bac1 = UI_Manager.instance.tutorial_slider_reduce[0];
-                bac1.SetActive(true);
-                StartCoroutine(hideGameObject(bac1, 3));
+                GameObject tutorialObj = UI_Manager.instance.tutorial_slider_reduce[0];
+                tutorialObj.SetActive(true);
+                StartCoroutine(hideGameObject(tutorialObj, 3));
 
-                bac1 = UI_Manager.instance.tutorial_slider_reduce[1];
-                bac1.SetActive(true);
-                StartCoroutine(hideGameObject(bac1, 3));
+                tutorialObj = UI_Manager.instance.tutorial_slider_reduce[1];
+                tutorialObj.SetActive(true);
+                StartCoroutine(hideGameObject(tutorialObj, 3));
             }
             else if (noOfTriggers == 7)
             {
-                GameObject bac1 = UI_Manager.instance.tilt_right_tutorial;
-                bac1.SetActive(true);
-                StartCoroutine(hideGameObject(bac1, 3));
+                GameObject tutorialObj = UI_Manager.instance.tilt_right_tutorial;
+                tutorialObj.SetActive(true);
+                StartCoroutine(hideGameObject(tutorialObj, 3));
             }
             else if (noOfTriggers == 8)
             {
-                GameObject bac1 = UI_Manager.instance.tilt_left_tutorial;
-                bac1.SetActive(true);
-                StartCoroutine(hideGameObject(bac1, 3));
+                GameObject tutorialObj = UI_Manager.instance.tilt_left_tutorial;
+                tutorialObj.SetActive(true);
+                StartCoroutine(hideGameObject(tutorialObj, 3));
             }
         }
     }

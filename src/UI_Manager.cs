@@ -458,8 +458,8 @@ public class UI_Manager : MonoBehaviour {
 		{
 			Game_Manager.levelIndex=index;
 			Sound_Manager.instance.play_buttonClick_Sound ();
-			Levels temp=levelParentUI.transform.GetChild(index).GetComponent<Levels>();
-			level_info_set (temp.name, temp.coin_completeMission, temp.coin_getStar, temp.coin_dontRetry, temp.Description,temp.levelIndex);
+			Levels level=levelParentUI.transform.GetChild(index).GetComponent<Levels>();
+			level_info_set (level.name, level.coin_completeMission, level.coin_getStar, level.coin_dontRetry, level.Description,level.levelIndex);
 			targetBG.target = levelParentUI.transform.GetChild (index).transform;
 		}
 		else
@@ -1510,7 +1510,7 @@ public class UI_Manager : MonoBehaviour {
 	public Text coinDontRetryTxt;
 	[HideInInspector]
 	public Text infoTxt;
-	private IEnumerator myIenum;
+	private IEnumerator lineClrCoroutine;
 	public void bannerInfoShow(string info,bool isIndividual=true)
 	{
 		if (infoTxt != null) {
@@ -1543,16 +1543,16 @@ public class UI_Manager : MonoBehaviour {
 	{
 		// Restarts the animation each time the panel opens, so two runs never recolour the same
 		// lines at once.
-		if (myIenum != null) {
-			StopCoroutine (myIenum);
-			myIenum = null;
+		if (lineClrCoroutine != null) {
+			StopCoroutine (lineClrCoroutine);
+			lineClrCoroutine = null;
 		}
-		myIenum=strtLvlSlectnLineLlr();
-		StartCoroutine(myIenum);
+		lineClrCoroutine=lvlSelectionLineClr_coroutine();
+		StartCoroutine(lineClrCoroutine);
 	}
 
 
-	IEnumerator strtLvlSlectnLineLlr()
+	IEnumerator lvlSelectionLineClr_coroutine()
 	{
 		float waitingTime = 0.001f;
 		// Making every light white;

@@ -105,10 +105,10 @@ public class helping_function_myScript : MonoBehaviour
 
     IEnumerator hide_airBaloon()
     {
-        Material color = GetComponent<MeshRenderer>().material;
+        Material material = GetComponent<MeshRenderer>().material;
         for (float i = 1f; i >= 0; i -= 0.1f)
         {
-            color.color = new Color(color.color.r, color.color.g, color.color.b, i);
+            material.color = new Color(material.color.r, material.color.g, material.color.b, i);
             yield return new WaitForSeconds(0.00001f);
         }
         gameObject.SetActive(false);
